@@ -169,6 +169,7 @@ public class GamePlayManager : MonoBehaviour
 					Timee = 0f;
 					SessionManager.timeI = 0;
 					OnLevelFailed ();
+					SessionManager.GameStart = false;
 				}
 			}
 

@@ -22,6 +22,7 @@ public class PlayerThings : MonoBehaviour
 
 					Level.instance.getlevelThings ().Vehicle.GetComponent<RCC_CarControllerV3> ().canControl = false;
 					Level.instance.getlevelThings ().Parking.GetComponent<bl_MiniMapItem> ().HideItem ();
+					Level.instance.getlevelThings ().Parking.SetActive (false);
 					SessionManager.VehicleNo++;
 					// Registering the new car makes the car controller scene treat it as the
 					// player.

@@ -78,7 +78,9 @@ public class TrackSelectionController : MonoBehaviour
         backBtn.SetActive(true);
         if (vehicalIndex < vehicals.Length - 1)
         {
+            vehicals[vehicalIndex].transform.localPosition = leftPos.localPosition;
             vehicalIndex++;
+            vehicals[vehicalIndex].transform.localPosition = centerPos.localPosition;
             checkAndEnableSelectionBtn();
             if (vehicalIndex >= vehicals.Length - 1)
             {
@@ -91,7 +93,9 @@ public class TrackSelectionController : MonoBehaviour
         nextBtn.SetActive(true);
         if (vehicalIndex >= 1)
         {
+            vehicals[vehicalIndex].transform.localPosition = rightPos.localPosition;
             vehicalIndex--;
+            vehicals[vehicalIndex].transform.localPosition = centerPos.localPosition;
             checkAndEnableSelectionBtn();
             if (vehicalIndex <= 0)
             {

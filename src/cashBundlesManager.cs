@@ -20,8 +20,8 @@ public class cashBundlesManager : MonoBehaviour
     public bool testingIAPS;
     public Transform iapButtons;
 
-    public string CASH_STR_ASSIGN = "PlayerCash";
-    public static string CASH_STR = "PlayerCash";
+    public string CASH_STR_ASSIGN = Constants.CTOTALCASH;
+    public static string CASH_STR = Constants.CTOTALCASH;
 
     void Awake() {
      if (!instance) {   
