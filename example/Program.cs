@@ -20,6 +20,7 @@ public static class Host
 		while ((line = Console.ReadLine ()) != null) {
 			Execute (line);
 		}
+		Engine.Quit ();
 	}
 
 	public static void Start ()
