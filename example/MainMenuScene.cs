@@ -78,7 +78,7 @@ static class MainMenuScene
 		}
 		shared.loadingScreen = Make.Obj ("LoadingScreen", null, false);
 		shared.exit = Make.Obj ("Exit", null, false);
-		Make.Obj ("VehicleReset").AddComponent<vehicleResetMenu> ().vehicleSelec = g;
+		Make.Obj ("VehicleReset", null, true, 3).AddComponent<vehicleResetMenu> ().vehicleSelec = g;
 		Make.Obj ("Popup").AddComponent<scriptToClose> ();
 	}
 

@@ -47,7 +47,7 @@ public class GVAnalyticsManager : MonoBehaviour
 
 	void Awake()
 	{ 
-		if (!isFromAwake) 
+		if (!instance.isFromAwake) 
 		{ 
 			instance = this; 
 		
@@ -56,6 +56,7 @@ public class GVAnalyticsManager : MonoBehaviour
 		else 
 		{ 
 			Destroy(this.gameObject);
+			return;
 		}
 		
 		

@@ -34,6 +34,8 @@ public class PlayerThings : MonoBehaviour
 						Level.instance.UpperStand.SetActive (true);
 					}
 					GamePlayManager.Instance.ParkingImageReset ();
+					stytime = 0;
+					BusParked = false;
 				} else {
 					SessionManager.GameComplete = true;
 				}

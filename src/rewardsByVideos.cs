@@ -13,6 +13,7 @@ public class rewardsByVideos: MonoBehaviour
             //use once to not come again and again to update playerprefs
             PlayerPrefs.SetInt(oneTime, 10);
             PlayerPrefs.SetInt(ppVids+1, 3);
+            PlayerPrefs.SetInt(ppVids+2, 6);
         }
 
     }
@@ -50,6 +51,7 @@ public class rewardsByVideos: MonoBehaviour
          if(Application.platform ==  RuntimePlatform.OSXEditor || Application.platform == RuntimePlatform.WindowsEditor)
          {
              resumeFromVideo(i);
+             return;
          }
 
         

@@ -5,9 +5,10 @@ public class vehicleResetMenu : MonoBehaviour
     private Vector3 startPos;
     public GameObject vehicleSelec;
     // Use this for initialization
-    void Start()
+    void Awake()
     {
-        // Position captured once, so each enable can return the object to where it started.
+        // Position captured once, before the first enable, so each enable can return the object
+        // to where it started.
         startPos = transform.localPosition;
 
     }

@@ -91,6 +91,8 @@ public class GameplayTests
 		Assert.Same (Get<RCC_CarControllerV3> ("Level3Truck1"), Get<RCC_Camera> ("RccCamera").playerCar);
 		Assert.Equal (0, Get<Image> ("ParkingImage").fillAmount);
 		Assert.False (Shown ("Level3UpperStand"));
+		Do ("move Level3Truck0 Level3Parking1", "wait 0.1", "move Level3Truck0 Level3Start0");
+		Assert.Equal (1, SessionManager.VehicleNo);
 		Park ("Level3Truck1", "Level3Parking1");
 		Assert.True (Shown ("Level3UpperStand"));
 		Assert.False (SessionManager.GameComplete);

@@ -201,7 +201,7 @@ public class MainMenuTests
 		Time.timeScale = 0;
 		Do ("click VehicleReset SetActive true");
 		Assert.Equal (1, Time.timeScale);
-		Assert.Equal (0, Obj ("VehicleReset").transform.localPosition.x);
+		Assert.Equal (3, Obj ("VehicleReset").transform.localPosition.x);
 		Assert.True (Shown ("VehicleReset"));
 		Do ("click VehicalSelection openMainMenu");
 		Assert.False (Shown ("VehicleReset"));

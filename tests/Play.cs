@@ -23,6 +23,7 @@ static class Play
 		}
 		SessionManager.CurrentLevel = 0;
 		GVAdsManager.instance = new GVAdsManager ();
+		GVAnalyticsManager.instance = new GVAnalyticsManager ();
 		Billing.answersPaid = false;
 		output = new StringWriter ();
 		Console.SetOut (output);
