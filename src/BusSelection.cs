@@ -13,9 +13,6 @@ public class BusSelection : MonoBehaviour {
         // The saved selected-vehicle index doubles as a child index, so the children of this
         // object must be ordered to match vehicle numbers.
         int current_index = PlayerPrefz.GetSelectedVehicle();
-        transform.GetChild(current_index);
-       
-
         return transform.GetChild(current_index).transform.gameObject;
 
     }

@@ -11,12 +11,11 @@ public class ChangeBusMaterial : MonoBehaviour
 	void Start ()
 	{
 		// Always index 0, so the first color and texture are applied.
-		int random = 0;
 		if (useColor) {
-			changeColor (random);
+			changeColor (0);
 		} 
 		if (useTexture) {
-			changeTexture (random);
+			changeTexture (0);
 		} 
 	}
 	

@@ -3,7 +3,7 @@ using System.Diagnostics.CodeAnalysis;
 
 public class GVAnalyticsManager : MonoBehaviour
 {
-	new public static GVAnalyticsManager instance = new GVAnalyticsManager();
+	public static GVAnalyticsManager instance = new GVAnalyticsManager();
 	private bool isFromAwake = false;
 
 	[SerializeField]
@@ -104,16 +104,12 @@ public class GVAnalyticsManager : MonoBehaviour
 
 	public void LogEvent(GVAnalyticsEvent gvAnalyticsEvent)
    	{
-   			string evt = string.Empty;
-	   		evt  = getStringFromEventType(gvAnalyticsEvent ,0);
-	   		LogEvent(evt);
+	   		LogEvent(getStringFromEventType(gvAnalyticsEvent ,0));
    	}
 
    	public void LogEvent(GVAnalyticsEvent gvAnalyticsEvent,int number)
    	{
-   			string evt = string.Empty;
-	   		evt  = getStringFromEventType(gvAnalyticsEvent,Mathf.Abs(number));
-	   		LogEvent(evt);
+	   		LogEvent(getStringFromEventType(gvAnalyticsEvent,Mathf.Abs(number)));
    	}
 
    	string getStringFromEventType(GVAnalyticsEvent gvAnalyticsEvent , int number)

@@ -47,7 +47,6 @@ public class IN_APP_GameCont : MonoBehaviour
     void Start()
      {
          setLIST();
-        bool unlocked_gameCont;
      }
 
 
@@ -140,7 +139,7 @@ public class IN_APP_GameCont : MonoBehaviour
         foreach(var item1 in obj.productIds){
         for (int i  = 0 ;i < IAP_nonConsumableButtons.Length; i ++)
         {
-            if((string)item1 == (string)IAP_nonConsumableButtons[i].productId)
+            if(item1 == IAP_nonConsumableButtons[i].productId)
             {
                     if(userFunctionsAfterBundles.instance){userFunctionsAfterBundles.instance.callback_(i);}
             }

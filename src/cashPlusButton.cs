@@ -24,13 +24,11 @@ public class cashPlusButton : MonoBehaviour
 
     public static void refreshSt(bool val)
     {
-        int count = 0;
         foreach(var item in instances){
             if(item){
             if(item.cashText != null){
                 item.refreshCash(val);
             }
-            count++;
             }
         }
     }
