@@ -82,7 +82,7 @@ public class GTSoundManager : MonoBehaviour
                 _audioSource.loop = true;
                 // A stored 0 means enabled, and 0 is also the default, so music plays until the
                 // player saves a nonzero "Music" value.
-                if (PlayerPrefs.GetInt("Music", 0) == 0)
+                if (PlayerPrefs.GetInt(Constants.kKEYISMUSICMUTE, 0) == 0)
                 {
                     _audioSource.Play();
                 }
@@ -90,7 +90,7 @@ public class GTSoundManager : MonoBehaviour
             case SoundName.GPMusic:
                 _audioSource.clip = GPMusic;
                 _audioSource.loop = true;
-                if (PlayerPrefs.GetInt("Music", 0) == 0)
+                if (PlayerPrefs.GetInt(Constants.kKEYISMUSICMUTE, 0) == 0)
                 {
                     _audioSource.Play();
                 }
@@ -100,7 +100,7 @@ public class GTSoundManager : MonoBehaviour
                 audioSource_Sounds.clip = BTNClickSFX;
                 audioSource_Sounds.loop = false;
                 // Effects use the separate "sound" key, so they mute independently of music.
-                if (PlayerPrefs.GetInt("sound", 0) == 0)
+                if (PlayerPrefs.GetInt(Constants.kKEYISSOUNDMUTE, 0) == 0)
                 {
                     audioSource_Sounds.Play();
                 }
@@ -108,7 +108,7 @@ public class GTSoundManager : MonoBehaviour
             case SoundName.PurchaseSFX:
                 audioSource_Sounds.clip = PurchaseSFX;
                 audioSource_Sounds.loop = false;
-                if (PlayerPrefs.GetInt("sound", 0) == 0)
+                if (PlayerPrefs.GetInt(Constants.kKEYISSOUNDMUTE, 0) == 0)
                 {
                     audioSource_Sounds.Play();
                 }
@@ -117,7 +117,7 @@ public class GTSoundManager : MonoBehaviour
             case SoundName.GameOverSFX:
                 audioSource_Sounds.clip = GameOverSFX;
                 audioSource_Sounds.loop = false;
-                if (PlayerPrefs.GetInt("sound", 0) == 0)
+                if (PlayerPrefs.GetInt(Constants.kKEYISSOUNDMUTE, 0) == 0)
                 {
                     audioSource_Sounds.Play();
                 }
@@ -125,7 +125,7 @@ public class GTSoundManager : MonoBehaviour
             case SoundName.GameCmpltSFX:
                 audioSource_Sounds.clip = GameCmpltSFX;
                 audioSource_Sounds.loop = false;
-                if (PlayerPrefs.GetInt("sound", 0) == 0)
+                if (PlayerPrefs.GetInt(Constants.kKEYISSOUNDMUTE, 0) == 0)
                 {
                     audioSource_Sounds.Play();
                 }
@@ -133,7 +133,7 @@ public class GTSoundManager : MonoBehaviour
             case SoundName.ScreamSoundSFX:
                 audioSource_Sounds.clip = ScreamSoundSFX;
                 audioSource_Sounds.loop = false;
-                if (PlayerPrefs.GetInt("sound", 0) == 0)
+                if (PlayerPrefs.GetInt(Constants.kKEYISSOUNDMUTE, 0) == 0)
                 {
                     audioSource_Sounds.Play();
                 }
@@ -143,7 +143,7 @@ public class GTSoundManager : MonoBehaviour
                 audioSource_Sounds.loop = false;
                 // Typing only starts when the effects source is idle, so calls repeated every
                 // keystroke don't restart the clip from the beginning.
-                if (PlayerPrefs.GetInt("sound", 0) == 0 && !audioSource_Sounds.isPlaying)
+                if (PlayerPrefs.GetInt(Constants.kKEYISSOUNDMUTE, 0) == 0 && !audioSource_Sounds.isPlaying)
                 {
                     audioSource_Sounds.Play();
                 }
