@@ -14,7 +14,7 @@ public class GamePlayManager : MonoBehaviour
 
 
 
-	float Timee = 0;
+	float timeLeft = 0;
 	public float speedTyping = 2f;
 	[SerializeField]
 	private float waitSec = 2;
@@ -61,7 +61,7 @@ public class GamePlayManager : MonoBehaviour
 		}
 		if (mLevelthings.getInfo ().useTime) {
 
-			Timee = mLevelthings.getInfo ().time;
+			timeLeft = mLevelthings.getInfo ().time;
 		}
 
 		// Level.Awake has already reset VehicleNo to 0, so this sets up the first car of the
@@ -160,13 +160,13 @@ public class GamePlayManager : MonoBehaviour
 			// deltaTime.
 			if (mLevelthings.getInfo ().useTime && SessionManager.GameStart) {
 
-				Timee -= Time.fixedDeltaTime;
-				SessionManager.timeI = (int)Timee;
+				timeLeft -= Time.fixedDeltaTime;
+				SessionManager.timeI = (int)timeLeft;
 				mUImanager.TimeUI (SessionManager.timeI);
 				// Failing below 0.1 rather than at 0 avoids waiting on float drift; the shown
 				// value is truncated, so 0.9 s already reads 0.
-				if (Timee < 0.1f) {
-					Timee = 0f;
+				if (timeLeft < 0.1f) {
+					timeLeft = 0f;
 					SessionManager.timeI = 0;
 					OnLevelFailed ();
 					SessionManager.GameStart = false;

@@ -108,7 +108,7 @@ public class IN_APP_GameCont : MonoBehaviour
     public void watchVideo()
     {
         GVAnalyticsManager.instance.LogEvent(GVAnalyticsManager.GVAnalyticsEvent.WatchVideoEarnCoins);
-        GVAdsManager.instance.ShowRewardedVideo((network, callback) =>
+        GVAdsManager.instance.ShowRewardedVideo((state, callback) =>
         {
             giveReward_ofVideo();
         });
@@ -136,10 +136,10 @@ public class IN_APP_GameCont : MonoBehaviour
 
     public void IAP_restoreButton_success(IAPRestoreIDs obj)
     {
-        foreach(var item1 in obj.productIds){
+        foreach(var restoredId in obj.productIds){
         for (int i  = 0 ;i < IAP_nonConsumableButtons.Length; i ++)
         {
-            if(item1 == IAP_nonConsumableButtons[i].productId)
+            if(restoredId == IAP_nonConsumableButtons[i].productId)
             {
                     if(userFunctionsAfterBundles.instance){userFunctionsAfterBundles.instance.callback_(i);}
             }

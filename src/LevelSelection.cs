@@ -22,9 +22,9 @@ public class LevelSelection : MonoBehaviour
 	}
 	public void UnlockLevel(){
 		
-		GVAdsManager.instance.ShowRewardedVideo ((string network, string callback) => {
+		GVAdsManager.instance.ShowRewardedVideo ((string state, string callback) => {
 			// The unlock runs only when the rewarded-video callback reports a complete view.
-			if(network=="incentivized_result_complete"){						
+			if(state=="incentivized_result_complete"){						
 				if(Levels.Length>PlayerPrefz.GetTotalUnlockedLevels()){
 					PlayerPrefz.SetUnlockNextLevel();
 					Debug.Log("Level Unlocked");

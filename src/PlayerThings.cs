@@ -4,7 +4,7 @@ public class PlayerThings : MonoBehaviour
 {
 
 
-	float stytime;
+	float stayTime;
 	/// <summary>
 	/// Time inside a parking trigger accumulates and drives the fill image from 0 to 1 over
 	/// parkingwait seconds.
@@ -12,8 +12,8 @@ public class PlayerThings : MonoBehaviour
 	void OnTriggerStay (Collider Col)
 	{
 		if (Constants.tagParking == Col.gameObject.tag) {
-			stytime += Time.deltaTime;
-			GamePlayManager.Instance.ParkingImageFilling (stytime / parkingwait);
+			stayTime += Time.deltaTime;
+			GamePlayManager.Instance.ParkingImageFilling (stayTime / parkingwait);
 			if (BusParked) {
 
 				// With more vehicles left, control passes to the next one; otherwise the level is
@@ -34,7 +34,7 @@ public class PlayerThings : MonoBehaviour
 						Level.instance.UpperStand.SetActive (true);
 					}
 					GamePlayManager.Instance.ParkingImageReset ();
-					stytime = 0;
+					stayTime = 0;
 					BusParked = false;
 				} else {
 					SessionManager.GameComplete = true;
@@ -46,7 +46,7 @@ public class PlayerThings : MonoBehaviour
 	/// Leaving the trigger restarts the parking countdown.
 	/// </summary>
 	void OnTriggerExit(){
-		stytime = 0;
+		stayTime = 0;
 		GamePlayManager.Instance.ParkingImageReset ();
 	}
 
@@ -57,7 +57,7 @@ public class PlayerThings : MonoBehaviour
 		
 		// Checked on the physics step, so BusParked turns true after more than parkingwait (3 s)
 		// inside the trigger.
-		if (stytime > parkingwait) {
+		if (stayTime > parkingwait) {
 			BusParked = true;
 		}
 	}

@@ -40,9 +40,9 @@ public class cashBundlesManager : MonoBehaviour
         CASH_STR = CASH_STR_ASSIGN;
          }
 
-    public void showHideCashBundle(bool booleanV)
+    public void showHideCashBundle(bool show)
     {
-        if(booleanV){
+        if(show){
             canvasGameobject.SetActive(true);
             canvasGameobject.transform.GetChild(0).gameObject.SetActive(true);
         }else{
@@ -66,16 +66,16 @@ public class cashBundlesManager : MonoBehaviour
         try {  refreshDelegate(); } catch{}
     }
 
-    public static void setCash(int cashi)
+    public static void setCash(int cash)
     {
-        print("prefs   "+cashi);
-        PlayerPrefs.SetInt(CASH_STR, cashi);
+        print("prefs   "+cash);
+        PlayerPrefs.SetInt(CASH_STR, cash);
         instance.allRefreshes();
     }
 
-    public static void addCash(int cashi)
+    public static void addCash(int cash)
     {
-        PlayerPrefs.SetInt(CASH_STR, cashi+PlayerPrefs.GetInt(CASH_STR));
+        PlayerPrefs.SetInt(CASH_STR, cash+PlayerPrefs.GetInt(CASH_STR));
         if(instance){instance.allRefreshes();}
     }
 

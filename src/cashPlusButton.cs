@@ -35,14 +35,14 @@ public class cashPlusButton : MonoBehaviour
 
     public static void addInList( cashPlusButton obj)
     {
-       bool decisive = true;
+       bool isNew = true;
 
        instances.RemoveAll( item =>   item == null);
 
        foreach(var item in instances){
-        if(item == obj) {decisive = false;}
+        if(item == obj) {isNew = false;}
         }
-        if(decisive) {instances.Add(obj); print("added!");}
+        if(isNew) {instances.Add(obj); print("added!");}
     }
 
 
@@ -92,9 +92,9 @@ public class cashPlusButton : MonoBehaviour
 
    public void zWatchVideo()
    {
-        GVAdsManager.instance.ShowRewardedVideo((network, callback) =>
+        GVAdsManager.instance.ShowRewardedVideo((state, callback) =>
         {
-            if (network.Equals("incentivized_result_complete"))
+            if (state.Equals("incentivized_result_complete"))
             {
                giveReward();
             }

@@ -56,9 +56,9 @@ public class rewardsByVideos: MonoBehaviour
 
         
         GVAnalyticsManager.instance.LogEvent("watch_video_for_cash_bundle");
-        GVAdsManager.instance.ShowRewardedVideo((network, callback) =>
+        GVAdsManager.instance.ShowRewardedVideo((state, callback) =>
         {
-            if (network.Equals("incentivized_result_complete"))
+            if (state.Equals("incentivized_result_complete"))
             {
                 resumeFromVideo(i);
             }
